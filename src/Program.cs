@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using ALRATO.AutoUpdate;
 
 internal static class Program
@@ -6,10 +7,10 @@ internal static class Program
     [STAThread]
     private static void Main()
     {
-        SingletonHolder116.aiv();
-        SingletonHolder117.aix(false);
+        Application.EnableVisualStyles();
+        Application.SetCompatibleTextRenderingDefault(false);
         FormMain form = new FormMain();
-        SingletonHolder74.afp(form, false);
-        SingletonHolder118.aiz(form);
+        form.ShowInTaskbar = false;
+        Application.Run(form);
     }
 }

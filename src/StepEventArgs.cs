@@ -12,6 +12,18 @@ internal sealed class StepEventArgs : EventArgs
 
     #endregion
 
+    #region Constructor
+
+    /// <summary>
+    /// Initializes the event data.
+    /// </summary>
+    public StepEventArgs(StepType stepType)
+    {
+        this.StepType = stepType;
+    }
+
+    #endregion
+
     #region Properties
 
     /// <summary>

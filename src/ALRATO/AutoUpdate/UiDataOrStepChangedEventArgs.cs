@@ -14,6 +14,18 @@ namespace ALRATO.AutoUpdate
 
         #endregion
 
+        #region Constructor
+
+        /// <summary>
+        /// Initializes the event data.
+        /// </summary>
+        public UiDataOrStepChangedEventArgs(bool stepChanged)
+        {
+            this.StepChanged = stepChanged;
+        }
+
+        #endregion
+
         #region Properties
 
         /// <summary>

@@ -22,6 +22,20 @@ namespace ALRATO.AutoUpdate
 
         #endregion
 
+        #region Constructor
+
+        /// <summary>
+        /// Initializes the context from the command line.
+        /// </summary>
+        public UpdateContext(string title, string license, string version)
+        {
+            this.Title = title;
+            this.LicenseType = license;
+            this.VersionString = this._version = version;
+        }
+
+        #endregion
+
         #region Properties
 
         /// <summary>
@@ -43,7 +57,7 @@ namespace ALRATO.AutoUpdate
         /// <summary>
         /// Gets the version from the update after screening. 
         /// </summary>
-        public Version Version { get; }
+        public Version Version => Version.TryParse(this.VersionString, out Version version) ? version : null;
 
         /// <summary>
         /// Indicates an error message if the update could not be performed.
@@ -61,6 +75,23 @@ namespace ALRATO.AutoUpdate
         /// Gets the update to be performed.
         /// </summary>
         internal Data.Update CurrentUpdate { get; private set; }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Picks the newest update of the license above the installed version.
+        /// </summary>
+        internal void Screen(Data.UpdateInfos updateInfos)
+        {
+            Version installedVersion = new Version(this._version);
+            this.CurrentUpdate = (updateInfos.Updates ?? new Data.Update[0])
+                .Where(update => update.License == this.LicenseType && update.Version > installedVersion)
+                .OrderByDescending(update => update.Version)
+                .FirstOrDefault();
+            this.VersionString = this.CurrentUpdate?.VersionString ?? this._version;
+        }
 
         #endregion
     }

@@ -2,6 +2,7 @@ using ALRATO.AutoUpdate.Data;
 using ALRATO.AutoUpdate.Steps;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Xml.Serialization;
 
 namespace ALRATO.AutoUpdate
@@ -30,6 +31,37 @@ namespace ALRATO.AutoUpdate
 
         #endregion
 
+        #region Constructor
+
+        /// <summary>
+        /// Initializes the model with the context (state) of the program.
+        /// </summary>
+        public UpdateModel(UpdateContext context)
+        {
+            this._context = context;
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Gets the context (state) of the program.
+        /// </summary>
+        public UpdateContext Context => this._context;
+
+        /// <summary>
+        /// Gets the type of the current step.
+        /// </summary>
+        public StepType StepType { get; private set; }
+
+        /// <summary>
+        /// Gets the progress of the current step in percent.
+        /// </summary>
+        public int ProgressPercentage => this._currentStep?.ProgressPercentage ?? 0;
+
+        #endregion
+
         #region Events
 
         /// <summary>
@@ -39,6 +71,51 @@ namespace ALRATO.AutoUpdate
         {
             add => this._uiDataOrStepChanged = (EventHandler<UiDataOrStepChangedEventArgs>)Delegate.Combine(this._uiDataOrStepChanged, value);
             remove => this._uiDataOrStepChanged = (EventHandler<UiDataOrStepChangedEventArgs>)Delegate.Remove(this._uiDataOrStepChanged, value);
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Searches for the current update.
+        /// </summary>
+        public void Search() => this.Execute(new SearchForUpdateStep(this._context));
+
+        /// <summary>
+        /// Downloads the setup of the current update.
+        /// </summary>
+        public void Download() => this.Execute(new DownloadStep(this._context));
+
+        /// <summary>
+        /// Starts the downloaded setup.
+        /// </summary>
+        public void Install() => Process.Start(this._context.SetupPath);
+
+        /// <summary>
+        /// Releases the current step.
+        /// </summary>
+        public void Dispose() => this._currentStep?.Dispose();
+
+        /// <summary>
+        /// Makes the step the current step and executes it.
+        /// </summary>
+        private void Execute(UpdateStepBase step)
+        {
+            this._currentStep?.Dispose();
+            this._currentStep = step;
+            step.StatusChanged += this.OnStatusChanged;
+            step.Execute();
+        }
+
+        /// <summary>
+        /// Raises UiDataOrStepChanged.
+        /// </summary>
+        private void OnStatusChanged(object sender, StepEventArgs e)
+        {
+            bool stepChanged = e.StepType != this.StepType;
+            this.StepType = e.StepType;
+            this._uiDataOrStepChanged?.Invoke(this, new UiDataOrStepChangedEventArgs(stepChanged));
         }
 
         #endregion

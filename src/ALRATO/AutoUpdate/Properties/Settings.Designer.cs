@@ -11,5 +11,11 @@ namespace ALRATO.AutoUpdate.Properties {
         public static Settings Default {
             get => defaultInstance;
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8080/UpdateInfos.xml")]
+        public string UpdateInfosUri {
+            get => ((string)(this["UpdateInfosUri"]));
+        }
     }
 }

@@ -115,6 +115,8 @@ namespace ALRATO.AutoUpdate
                     this.labelStatus.Text = "No update is available.";
                     if (!this._noAutoClose)
                     {
+                        // Mono ends the message loop through the handle of the main form.
+                        this.CreateHandle();
                         Application.Exit();
                         return;
                     }

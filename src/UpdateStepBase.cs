@@ -32,7 +32,7 @@ internal abstract partial class UpdateStepBase : IDisposable
 
     private int _defaultProgressPercentage; 
 
-    private bool _customWebProxySately;
+    private bool _customWebProxyEnabled;
 
     private string _customWebProxyAddress;
 
@@ -63,8 +63,8 @@ internal abstract partial class UpdateStepBase : IDisposable
         this.WebClient = new WebClient();
         using (RegistryKey key = Registry.CurrentUser.OpenSubKey(AutoUpdateDefines.Registry.FullPath))
         {
-            this._customWebProxySately = (int)(key?.GetValue(AutoUpdateDefines.Registry.UseProxy) ?? 0) == 1;
-            if (this._customWebProxySately)
+            this._customWebProxyEnabled = (int)(key?.GetValue(AutoUpdateDefines.Registry.UseProxy) ?? 0) == 1;
+            if (this._customWebProxyEnabled)
             {
                 this._customWebProxyAddress = (string)key.GetValue(AutoUpdateDefines.Registry.Uri);
                 this._customWebProxyDefaultCredentials = (int)key.GetValue(AutoUpdateDefines.Registry.UseCredentials, 0) == 0;

@@ -30,7 +30,7 @@ internal abstract partial class UpdateStepBase : IDisposable
 
     private bool _isBusy;
 
-    private int _defaultProgressPercentage; 
+    private int _progressPercentage; 
 
     private bool _customWebProxyEnabled;
 
@@ -147,8 +147,8 @@ internal abstract partial class UpdateStepBase : IDisposable
     /// </summary>
     public int ProgressPercentage
     {
-        get => this._defaultProgressPercentage;
-        protected set => this._defaultProgressPercentage = value;
+        get => this._progressPercentage;
+        protected set => this._progressPercentage = value;
     }
 
     /// <summary>
